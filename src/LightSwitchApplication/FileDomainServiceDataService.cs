@@ -5,23 +5,15 @@ using System.CodeDom.Compiler;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.Runtime.CompilerServices;
-using System.ServiceModel.DomainServices.EntityFramework;
-using System.ServiceModel.DomainServices.Hosting;
 using System.ServiceModel.DomainServices.Server;
 using Microsoft.LightSwitch.Details.Framework.Base;
 using Microsoft.LightSwitch.Details.Framework.Server;
-using Microsoft.LightSwitch.Details.Model;
-using Microsoft.LightSwitch.Details.Model.Server;
-using Microsoft.LightSwitch.Details.Server;
 using Microsoft.LightSwitch.Framework.Base;
 using Microsoft.LightSwitch.Model;
-using Microsoft.LightSwitch.Runtime.Server;
 using Microsoft.LightSwitch.Server;
 using Microsoft.LightSwitch;
-using Microsoft.LightSwitch.Validation;
 using System.Linq.Expressions;
 using System.ComponentModel.DataAnnotations;
-using Microsoft.LightSwitch.Server.Rules;
 
 namespace LightSwitchApplication
 {

@@ -107,33 +107,27 @@ namespace LightSwitchApplication
 						_FileName_SetImplementationValue,
 						_FileName_OnValueChanged
                     );
-				[System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
 				private static void _FileName_Stub(DetailsCallback<DetailsClass, global::Microsoft.LightSwitch.Details.Framework.EntityStorageProperty<global::LightSwitchApplication.FileRecord, DetailsClass, global::System.String>.Data> c, DetailsClass d, object sf)
 				{
 					c(d, ref d._FileName, sf);
 				}
-				[System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
 				private static bool _FileName_ComputeIsReadOnly(global::LightSwitchApplication.FileRecord e)
 				{
 				    bool result = false;
 
                     return result;
 				}
-				[System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
 				private static void _FileName_Validate(global::LightSwitchApplication.FileRecord e, global::Microsoft.LightSwitch.EntityValidationResultsBuilder r)
 				{
                 }
-				[System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
 				private static global::System.String _FileName_GetImplementationValue(DetailsClass d)
 				{
 					return d.ImplementationEntity.FileName;
 				}
-				[System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
 				private static void _FileName_SetImplementationValue(DetailsClass d, global::System.String v)
 				{
 					d.ImplementationEntity.FileName = v;
 				}
-				[System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
 				private static void _FileName_OnValueChanged(global::LightSwitchApplication.FileRecord e)
 				{
 				}
@@ -149,33 +143,27 @@ namespace LightSwitchApplication
 						_FileImage_SetImplementationValue,
 						_FileImage_OnValueChanged
                     );
-				[System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
 				private static void _FileImage_Stub(DetailsCallback<DetailsClass, global::Microsoft.LightSwitch.Details.Framework.EntityStorageProperty<global::LightSwitchApplication.FileRecord, DetailsClass, global::System.Byte[]>.Data> c, DetailsClass d, object sf)
 				{
 					c(d, ref d._FileImage, sf);
 				}
-				[System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
 				private static bool _FileImage_ComputeIsReadOnly(global::LightSwitchApplication.FileRecord e)
 				{
 				    bool result = false;
 
                     return result;
 				}
-				[System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
 				private static void _FileImage_Validate(global::LightSwitchApplication.FileRecord e, global::Microsoft.LightSwitch.EntityValidationResultsBuilder r)
 				{
                 }
-				[System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
 				private static global::System.Byte[] _FileImage_GetImplementationValue(DetailsClass d)
 				{
 					return d.ImplementationEntity.FileImage;
 				}
-				[System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
 				private static void _FileImage_SetImplementationValue(DetailsClass d, global::System.Byte[] v)
 				{
 					d.ImplementationEntity.FileImage = v;
 				}
-				[System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
 				private static void _FileImage_OnValueChanged(global::LightSwitchApplication.FileRecord e)
 				{
 				}
@@ -183,7 +171,6 @@ namespace LightSwitchApplication
 
 			[System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.LightSwitch.BuildTasks.CodeGen", "11.3.0.0")]
 			[System.ComponentModel.EditorBrowsableAttribute(EditorBrowsableState.Never)]
-			[System.Diagnostics.DebuggerNonUserCodeAttribute]
 			public interface IImplementation :
 				Microsoft.LightSwitch.Internal.IEntityImplementation
 			{

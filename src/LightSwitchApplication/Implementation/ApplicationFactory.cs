@@ -5,11 +5,9 @@ using Microsoft.LightSwitch;
 using Microsoft.LightSwitch.ServerGenerated;
 using Microsoft.LightSwitch.ServerGenerated.Implementation;
 using Microsoft.LightSwitch.Details;
-using Microsoft.LightSwitch.Diagnostics;
 using Microsoft.LightSwitch.Model;
 using Microsoft.LightSwitch.Server;
 using Microsoft.LightSwitch.Threading;
-using Microsoft.LightSwitch.Utilities;
 using Microsoft.LightSwitch.Details.Framework;
 
 namespace LightSwitchApplication.Implementation
@@ -32,7 +30,7 @@ namespace LightSwitchApplication.Implementation
         /// <returns>The application instance.</returns>
         protected override IServerApplication CreateApplication(IServiceApplicationDefinition applicationDefinition, IDispatcher logicDispatcher)
         {
-            return new global::LightSwitchApplication.Implementation.Application(applicationDefinition, logicDispatcher);
+            return new global::LightSwitchApplication.Application(applicationDefinition, logicDispatcher);
         }
 
         /// <summary>
@@ -40,7 +38,7 @@ namespace LightSwitchApplication.Implementation
         /// </summary>
         public override IServerApplicationContext CreateContext()
         {
-            return new global::LightSwitchApplication.Implementation.ServerApplicationContext();
+            return new global::LightSwitchApplication.ServerApplicationContext();
         }
     }
 }

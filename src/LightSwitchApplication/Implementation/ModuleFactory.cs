@@ -4,7 +4,6 @@ using System.ComponentModel.Composition;
 using System.Diagnostics;
 using Microsoft.LightSwitch;
 using Microsoft.LightSwitch.Model;
-using Microsoft.LightSwitch.Utilities;
 using Microsoft.LightSwitch.Framework.Base;
 
 namespace LightSwitchApplication.Implementation
