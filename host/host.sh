@@ -26,7 +26,7 @@ start_host() {
     nginx -c "$RUN/nginx.conf" &
     NGINX_PID=$!
     for tries in $(seq 120); do
-        curl -s -o /dev/null "http://127.0.0.1:$port/FileManager/DownloadFile.aspx?FileName=" && return 0
+        curl -sf -o /dev/null "http://127.0.0.1:$port/FileManager/DownloadFile.aspx?FileName=" && return 0
         sleep 1
     done
     echo "the host did not answer on port $port; see $RUN" >&2
