@@ -4,7 +4,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.ComponentModel.Composition.Hosting;
 using System.Configuration;
 using System.Data.EntityClient;
 using System.Data.Objects.DataClasses;
@@ -12,7 +11,6 @@ using System.Linq;
 using System.Reflection;
 using System.ServiceModel.DomainServices.Server;
 using Microsoft.LightSwitch.Details.Framework.Base;
-using Microsoft.LightSwitch.Details.Framework.Server;
 using Microsoft.LightSwitch.Framework;
 using Microsoft.LightSwitch.Internal;
 using Microsoft.LightSwitch.Server;
