@@ -14,14 +14,14 @@ install_packages() {
     fi
 }
 
-# start_host PORT: serves the web root at http://127.0.0.1:PORT/ and waits until it answers.
+# start_host PORT [WEBROOT]: serves the web root at http://127.0.0.1:PORT/ and waits until it answers.
 start_host() {
-    local port=$1 fcgiport=$(($1 + 1)) tries
+    local port=$1 fcgiport=$(($1 + 1)) webroot=${2:-$WEBROOT} tries
     RUN=$(mktemp -d)
     chmod 755 "$RUN"  # nginx's workers keep request bodies in it
-    sed -e "s|@RUN@|$RUN|g" -e "s|@PORT@|$port|g" -e "s|@FCGIPORT@|$fcgiport|g" -e "s|@WEBROOT@|$WEBROOT|g" \
+    sed -e "s|@RUN@|$RUN|g" -e "s|@PORT@|$port|g" -e "s|@FCGIPORT@|$fcgiport|g" -e "s|@WEBROOT@|$webroot|g" \
         "$ROOT/host/nginx.conf" > "$RUN/nginx.conf"
-    fastcgi-mono-server4 /applications=/:"$WEBROOT/" /socket=tcp:127.0.0.1:"$fcgiport" > "$RUN/fastcgi.log" 2>&1 &
+    fastcgi-mono-server4 /applications=/:"$webroot/" /socket=tcp:127.0.0.1:"$fcgiport" > "$RUN/fastcgi.log" 2>&1 &
     FCGI_PID=$!
     nginx -c "$RUN/nginx.conf" &
     NGINX_PID=$!

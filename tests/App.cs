@@ -5,6 +5,11 @@ using System.IO;
 using System.Net;
 using System.Net.Http;
 using System.Threading.Tasks;
+using Xunit;
+
+// The tests share one served application and its Files folder: one at a time, none reads a folder that another
+// is changing.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace PictureFileManager.Tests
 {
