@@ -281,11 +281,6 @@ namespace Microsoft.LightSwitch.Details.Framework.Server
                 return (T)entries[dataService.GetType().FullName + "/" + name];
             }
         }
-
-        public static IEntitySetHooks EntitySet(IDataService dataService, string name)
-        {
-            return Find<IEntitySetHooks>(dataService, name);
-        }
     }
 
     /// <summary>

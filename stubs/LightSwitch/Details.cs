@@ -173,7 +173,7 @@ namespace Microsoft.LightSwitch.Details.Framework.Base
 
         internal List<TEntity> Read<TEntity>(EntitySet<TEntity> entitySet) where TEntity : class
         {
-            if (!Hooks.EntitySet(Service, entitySet.Details.Name).CanRead(Service))
+            if (!Hooks.Find<IEntitySetHooks>(Service, entitySet.Details.Name).CanRead(Service))
             {
                 throw new UnauthorizedAccessException("Reading " + entitySet.Details.Name + " is not allowed.");
             }
@@ -216,7 +216,7 @@ namespace Microsoft.LightSwitch.Details.Framework.Base
             {
                 foreach (KeyValuePair<string, IEntityObject> change in deleted)
                 {
-                    IEntitySetHooks entitySet = Hooks.EntitySet(Service, change.Key);
+                    IEntitySetHooks entitySet = Hooks.Find<IEntitySetHooks>(Service, change.Key);
                     if (!entitySet.CanDelete(Service))
                     {
                         throw new UnauthorizedAccessException("Deleting from " + change.Key + " is not allowed.");
