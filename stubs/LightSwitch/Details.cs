@@ -302,9 +302,9 @@ namespace Microsoft.LightSwitch.Details.Framework.Base
         where TMethodSet : new()
     {
         private TEntity entity;
+        private readonly TCommandSet commands = new TCommandSet();
+        private readonly TMethodSet methods = new TMethodSet();
         private TPropertySet properties;
-        private TCommandSet commands;
-        private TMethodSet methods;
 
         public static void Initialize(TEntity entity)
         {
@@ -341,12 +341,12 @@ namespace Microsoft.LightSwitch.Details.Framework.Base
 
         public TCommandSet Commands
         {
-            get { return commands != null ? commands : (commands = new TCommandSet()); }
+            get { return commands; }
         }
 
         public TMethodSet Methods
         {
-            get { return methods != null ? methods : (methods = new TMethodSet()); }
+            get { return methods; }
         }
 
         /// <summary>
