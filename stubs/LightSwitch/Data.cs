@@ -128,6 +128,7 @@ namespace Microsoft.LightSwitch.Framework
 
         internal EntitySet(IDataService dataService, string name)
         {
+            GeneratedDetails.Register(typeof(TEntity));
             Details = new EntitySetDetails(dataService, name);
         }
 
@@ -146,7 +147,6 @@ namespace Microsoft.LightSwitch.Framework
 
         internal TEntity Wrap(IEntityImplementation implementation)
         {
-            GeneratedDetails.Register(typeof(TEntity));
             TEntity entity = CreateNew(this);
             ((IEntityObject)entity).Implementation = implementation;
             return entity;
