@@ -21,8 +21,10 @@ namespace PictureFileManager.Tests
             Assert.Equal("image/png", download.Content.Headers.ContentType.MediaType);
             Assert.Contains("attachment; filename=" + fileName, download.Content.Headers.GetValues("content-disposition"));
 
-            string missing = await client.GetStringAsync("FileManager/DownloadFile.aspx?FileName=" + App.NewName(".png"));
-            Assert.Matches("<span id=\"lblDisplayFilesError\">Could not find [^<]+</span>", missing);
+            HttpResponseMessage missing = await client.GetAsync("FileManager/DownloadFile.aspx?FileName=" + App.NewName(".png"));
+            Assert.Matches("<span id=\"lblDisplayFilesError\">Could not find [^<]+</span>", await missing.Content.ReadAsStringAsync());
+            Assert.Equal("text/html", missing.Content.Headers.ContentType.MediaType);
+            Assert.False(missing.Content.Headers.Contains("content-disposition"));
         }
 
         [Fact]

@@ -97,6 +97,8 @@ namespace PictureFileManager.FileManager
                 }
                 catch (Exception ex)
                 {
+                    // Drop the attachment headers so the message shows as a page.
+                    Response.ClearHeaders();
                     this.lblDisplayFilesError.Text = ex.Message;
                 }
             }
