@@ -1,3 +1,4 @@
+using System.Diagnostics;
 using System.IO;
 using System.Net.Http;
 using System.Threading.Tasks;
@@ -25,6 +26,32 @@ namespace PictureFileManager.Tests
             Assert.Matches("<span id=\"lblDisplayFilesError\">Could not find [^<]+</span>", await missing.Content.ReadAsStringAsync());
             Assert.Equal("text/html", missing.Content.Headers.ContentType.MediaType);
             Assert.False(missing.Content.Headers.Contains("content-disposition"));
+        }
+
+        [Fact]
+        public async Task A_read_only_file_downloads()
+        {
+            byte[] picture = App.Picture(40, 30);
+            string fileName = App.Stored(".png", picture);
+            // The server runs as root, for whom only the immutable attribute makes a file read-only.
+            Chattr("+i", App.PathOf(fileName));
+            try
+            {
+                Assert.Equal(picture, await App.Client().GetByteArrayAsync("FileManager/DownloadFile.aspx?FileName=" + fileName));
+            }
+            finally
+            {
+                Chattr("-i", App.PathOf(fileName));
+            }
+        }
+
+        private static void Chattr(string change, string path)
+        {
+            using (Process chattr = Process.Start("chattr", change + " \"" + path + "\""))
+            {
+                chattr.WaitForExit();
+                Assert.Equal(0, chattr.ExitCode);
+            }
         }
 
         [Fact]

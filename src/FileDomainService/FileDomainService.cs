@@ -39,9 +39,10 @@ public class FileDomainService : DomainService
     private static string FilesFolder()
     {
         string strPath = HttpContext.Current.Server.MapPath(@"~\");
-        if (strPath.ToLower().IndexOf("bin") > -1)
+        string strBin = Path.DirectorySeparatorChar + "bin" + Path.DirectorySeparatorChar;
+        if (strPath.ToLower().IndexOf(strBin) > -1)
         {
-            strPath = strPath.Substring(0, strPath.ToLower().IndexOf("bin"));
+            strPath = strPath.Substring(0, strPath.ToLower().IndexOf(strBin) + 1);
         }
         return strPath + @"Files\";
     }

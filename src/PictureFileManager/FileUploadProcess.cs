@@ -43,11 +43,12 @@ namespace PictureFileManager
             string ext = Path.GetExtension(strFileName);
 
             string strPath = context.ApplicationInstance.Server.MapPath(@"~\");
-            // Cuts the path at the first "bin" so files land beside bin rather than inside it;
-            // this also matches "bin" within any folder name higher up.
-            if (strPath.ToLower().IndexOf("bin") > -1)
+            // Cuts the path at the first folder named "bin" so files land beside bin rather than
+            // inside it.
+            string strBin = Path.DirectorySeparatorChar + "bin" + Path.DirectorySeparatorChar;
+            if (strPath.ToLower().IndexOf(strBin) > -1)
             {
-                strPath = strPath.Substring(0, strPath.ToLower().IndexOf("bin"));
+                strPath = strPath.Substring(0, strPath.ToLower().IndexOf(strBin) + 1);
             }
             strPath += @"Files\";
             
@@ -127,31 +128,38 @@ namespace PictureFileManager
 
             try
             {
-                File.Copy(path, newFilePath);
+                File.Copy(path, newFilePath, true);
             }
             catch { }
 
-            Image image = Image.FromFile(newFilePath);
+            Image image = null;
 
-            Image objImage;
+            Image objImage = null;
 
-            // Scales the longer side to 300, keeping the aspect ratio: 600x400 gives 0.5, so
-            // 300x200.
-            float imgPercent = 300f / Math.Max(image.Height, image.Width);
-            objImage = image.GetThumbnailImage((int)(image.Width * imgPercent), (int)(image.Height * imgPercent), null, IntPtr.Zero);
-            // The thumbnail is built even for small images but written back only when one side is
-            // over 300.
-            if (image.Height > 300 || image.Width > 300)
+            try
             {
-                objImage.Save(path);
-            }
+                image = Image.FromFile(newFilePath);
 
-            // The source image is read from the temp copy, so it must be disposed before that copy
-            // can be deleted.
-            image.Dispose();
-            objImage.Dispose();
-            
-            File.Delete(newFilePath);
+                // Scales the longer side to 300, keeping the aspect ratio: 600x400 gives 0.5, so
+                // 300x200.
+                float imgPercent = 300f / Math.Max(image.Height, image.Width);
+                objImage = image.GetThumbnailImage((int)(image.Width * imgPercent), (int)(image.Height * imgPercent), null, IntPtr.Zero);
+                // The thumbnail is built even for small images but written back, in the source's
+                // format, only when one side is over 300.
+                if (image.Height > 300 || image.Width > 300)
+                {
+                    objImage.Save(path, image.RawFormat);
+                }
+            }
+            finally
+            {
+                // The source image is read from the temp copy, so it must be disposed before that copy
+                // can be deleted.
+                if (image != null) image.Dispose();
+                if (objImage != null) objImage.Dispose();
+
+                File.Delete(newFilePath);
+            }
         }
 
         private void SaveFile(System.IO.Stream stream, FileStream fs)

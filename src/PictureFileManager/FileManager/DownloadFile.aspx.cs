@@ -19,18 +19,18 @@ namespace PictureFileManager.FileManager
 
             string strFileName = Request.QueryString["FileName"];
 
-            if (strFileName != "")
+            if (!string.IsNullOrEmpty(strFileName))
             {
                 try
                 {
-                    // Resolves the application root. The path is cut at the first "bin" found
-                    // anywhere in it, case-insensitive, so "C:\site\bin\" becomes "C:\site\" and
-                    // then "C:\site\Files\".
+                    // Resolves the application root. The path is cut at the first folder named "bin",
+                    // case-insensitive, so "C:\site\bin\" becomes "C:\site\" and then
+                    // "C:\site\Files\".
                     String Folder = MapPath(String.Format("~\\"));
-                    int pos = Folder.ToLower().IndexOf("bin");
+                    int pos = Folder.ToLower().IndexOf(Path.DirectorySeparatorChar + "bin" + Path.DirectorySeparatorChar);
                     if (pos > -1)
                     {
-                        Folder = Folder.Substring(0, pos);
+                        Folder = Folder.Substring(0, pos + 1);
                     }
 
                     // The trailing backslash makes the prefix check below match whole folder
@@ -70,20 +70,22 @@ namespace PictureFileManager.FileManager
                     Response.ContentType = GetContentType(Path.GetExtension(tmpFileName));
 
                     // Create a file stream using the file name passed on the querystring.
-                    // The server must have permission to access the file for this code to work.
-                    FileStream objFileStream = new FileStream(tmpFileName, FileMode.Open);
+                    // The server must have permission to read the file for this code to work.
+                    byte[] aryFileContent;
+                    using (FileStream objFileStream = new FileStream(tmpFileName, FileMode.Open, FileAccess.Read))
+                    {
+                        // Read in the entire file.
+                        long lngFileLength = objFileStream.Length;
 
-                    // Read in the entire file.
-                    long lngFileLength = objFileStream.Length;
+                        // Allocate a byte array to the size of the file
+                        aryFileContent = new byte[(int)lngFileLength];
 
-                    // Allocate a byte array to the size of the file
-                    byte[] aryFileContent = new byte[(int)lngFileLength];
+                        // Read the file into the file stream byte array
+                        objFileStream.Read(aryFileContent, 0, (int)objFileStream.Length);
 
-                    // Read the file into the file stream byte array
-                    objFileStream.Read(aryFileContent, 0, (int)objFileStream.Length);
-
-                    // Close the instance of the file stream
-                    objFileStream.Close();
+                        // Close the instance of the file stream
+                        objFileStream.Close();
+                    }
 
                     // Add the file to the output stream
                     Response.BinaryWrite(aryFileContent);
