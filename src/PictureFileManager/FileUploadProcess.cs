@@ -20,7 +20,7 @@ namespace PictureFileManager
 
             // A missing Complete value counts as true, so a single-request upload is treated as
             // finished.
-            bool boolRe = string.IsNullOrEmpty(context.Request.QueryString["Complete"]) || bool.Parse(context.Request.QueryString["Complete"]);
+            bool boolComplete = string.IsNullOrEmpty(context.Request.QueryString["Complete"]) || bool.Parse(context.Request.QueryString["Complete"]);
 
             bool boolCheckFileSize = !string.IsNullOrEmpty(context.Request.QueryString["GetBytes"])? bool.Parse(context.Request.QueryString["GetBytes"]) : false;
 
@@ -104,7 +104,7 @@ namespace PictureFileManager
                     }
                 }
 
-                if (boolRe)
+                if (boolComplete)
                 {
                     if(FileUploadCompleted != null)
                     {
