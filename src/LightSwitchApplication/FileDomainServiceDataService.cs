@@ -30,7 +30,7 @@ namespace LightSwitchApplication
         {
             get
             {
-                return (Application)LightSwitchApplication.Application.Current;
+                return LightSwitchApplication.Application.Current;
             }
         }
         [GeneratedCode("Microsoft.LightSwitch.BuildTasks.CodeGen", "11.3.0.0"), DebuggerNonUserCode]
@@ -60,18 +60,12 @@ namespace LightSwitchApplication
 
             private static bool __FileRecords_CanDelete(FileDomainServiceDataService d)
             {
-
-
-                bool result = true;
-                return result;
+                return true;
             }
 
             private static bool __FileRecords_CanRead(FileDomainServiceDataService d)
             {
-
-
-                bool result = true;
-                return result;
+                return true;
             }
 
             private static void __FileRecords_Deleting(FileDomainServiceDataService d, FileRecord e)

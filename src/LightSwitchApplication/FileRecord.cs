@@ -21,7 +21,7 @@ namespace LightSwitchApplication
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.LightSwitch.BuildTasks.CodeGen", "11.3.0.0")]
         public FileRecord() :
-                this((EntitySet<FileRecord>)null)
+                this(null)
         {
         }
 
@@ -113,9 +113,7 @@ namespace LightSwitchApplication
 				}
 				private static bool _FileName_ComputeIsReadOnly(global::LightSwitchApplication.FileRecord e)
 				{
-				    bool result = false;
-
-                    return result;
+					return false;
 				}
 				private static void _FileName_Validate(global::LightSwitchApplication.FileRecord e, global::Microsoft.LightSwitch.EntityValidationResultsBuilder r)
 				{
@@ -149,9 +147,7 @@ namespace LightSwitchApplication
 				}
 				private static bool _FileImage_ComputeIsReadOnly(global::LightSwitchApplication.FileRecord e)
 				{
-				    bool result = false;
-
-                    return result;
+					return false;
 				}
 				private static void _FileImage_Validate(global::LightSwitchApplication.FileRecord e, global::Microsoft.LightSwitch.EntityValidationResultsBuilder r)
 				{
@@ -198,9 +194,7 @@ namespace LightSwitchApplication
 
 			private static bool __FileRecord_AllowSaveWithErrors(global::LightSwitchApplication.FileRecord e)
 			{
-				bool result = false;
-
-                return result;
+				return false;
 			}
 
 			public DetailsClass()

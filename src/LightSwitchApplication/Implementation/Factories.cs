@@ -54,7 +54,7 @@ namespace LightSwitchApplication.Implementation
         {
             if (typeof(T) == typeof(global::LightSwitchApplication.FileRecord))
             {
-                return new global::FileDomainServiceData.Implementation.FileRecord() as global::Microsoft.LightSwitch.Internal.IEntityImplementation;
+                return new global::FileDomainServiceData.Implementation.FileRecord();
             }
             // Returns null for any entity type other than FileRecord, so no other type has an
             // implementation here.

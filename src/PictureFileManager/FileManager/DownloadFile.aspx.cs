@@ -26,7 +26,7 @@ namespace PictureFileManager.FileManager
                     // Resolves the application root. The path is cut at the first folder named "bin",
                     // case-insensitive, so "C:\site\bin\" becomes "C:\site\" and then
                     // "C:\site\Files\".
-                    String Folder = MapPath(String.Format("~\\"));
+                    String Folder = MapPath("~\\");
                     int pos = Folder.ToLower().IndexOf(Path.DirectorySeparatorChar + "bin" + Path.DirectorySeparatorChar);
                     if (pos > -1)
                     {
