@@ -12,7 +12,7 @@ public class FileDomainService : DomainService
     [Query]
     public IEnumerable<FileRecord> GetFileRecords()
     {
-        string strPath = FilesFolder();
+        string strPath = FileUploadProcess.FilesFolder(HttpContext.Current.Server.MapPath(@"~\"));
 
         FileUploadProcess.EnsureDirectory(new DirectoryInfo(strPath));
 
@@ -30,20 +30,6 @@ public class FileDomainService : DomainService
     [Delete]
     public void DeleteFileRecord(FileRecord fileRecord)
     {
-        File.Delete(Path.Combine(FilesFolder(), fileRecord.FileName));
-    }
-
-    /// <summary>
-    /// The Files folder, computed as FileUploadProcess and DownloadFile compute it.
-    /// </summary>
-    private static string FilesFolder()
-    {
-        string strPath = HttpContext.Current.Server.MapPath(@"~\");
-        string strBin = Path.DirectorySeparatorChar + "bin" + Path.DirectorySeparatorChar;
-        if (strPath.ToLower().IndexOf(strBin) > -1)
-        {
-            strPath = strPath.Substring(0, strPath.ToLower().IndexOf(strBin) + 1);
-        }
-        return strPath + @"Files\";
+        File.Delete(Path.Combine(FileUploadProcess.FilesFolder(HttpContext.Current.Server.MapPath(@"~\")), fileRecord.FileName));
     }
 }

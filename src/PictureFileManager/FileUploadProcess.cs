@@ -42,15 +42,7 @@ namespace PictureFileManager
 
             string ext = Path.GetExtension(strFileName);
 
-            string strPath = context.ApplicationInstance.Server.MapPath(@"~\");
-            // Cuts the path at the first folder named "bin" so files land beside bin rather than
-            // inside it.
-            string strBin = Path.DirectorySeparatorChar + "bin" + Path.DirectorySeparatorChar;
-            if (strPath.ToLower().IndexOf(strBin) > -1)
-            {
-                strPath = strPath.Substring(0, strPath.ToLower().IndexOf(strBin) + 1);
-            }
-            strPath += @"Files\";
+            string strPath = FilesFolder(context.ApplicationInstance.Server.MapPath(@"~\"));
             
             EnsureDirectory(new DirectoryInfo(strPath));
 
@@ -218,6 +210,22 @@ namespace PictureFileManager
             {
                 oDirInfo.Create();
             }
+        }
+
+        /// <summary>
+        /// The Files folder under the application root that MapPath gives; the uploads, the
+        /// downloads and the file records all use it.
+        /// </summary>
+        public static string FilesFolder(string strPath)
+        {
+            // Cuts the path at the first folder named "bin" so files land beside bin rather than
+            // inside it.
+            string strBin = Path.DirectorySeparatorChar + "bin" + Path.DirectorySeparatorChar;
+            if (strPath.ToLower().IndexOf(strBin) > -1)
+            {
+                strPath = strPath.Substring(0, strPath.ToLower().IndexOf(strBin) + 1);
+            }
+            return strPath + @"Files\";
         }
     } 
 }

@@ -23,19 +23,10 @@ namespace PictureFileManager.FileManager
             {
                 try
                 {
-                    // Resolves the application root. The path is cut at the first folder named "bin",
-                    // case-insensitive, so "C:\site\bin\" becomes "C:\site\" and then
-                    // "C:\site\Files\".
-                    String Folder = MapPath("~\\");
-                    int pos = Folder.ToLower().IndexOf(Path.DirectorySeparatorChar + "bin" + Path.DirectorySeparatorChar);
-                    if (pos > -1)
-                    {
-                        Folder = Folder.Substring(0, pos + 1);
-                    }
-
-                    // The trailing backslash makes the prefix check below match whole folder
-                    // names, so "C:\site\FilesX\" does not pass as "C:\site\Files\".
-                    Folder += @"Files\";
+                    // The Files folder as the uploads compute it. Its trailing backslash makes the
+                    // prefix check below match whole folder names, so "C:\site\FilesX\" does not
+                    // pass as "C:\site\Files\".
+                    String Folder = FileUploadProcess.FilesFolder(MapPath("~\\"));
 
                     // Strips every ".." sequence, so "..\a.txt" becomes "\a.txt". A rooted name
                     // like that makes Combine drop the base folder, and the prefix check then
